@@ -1,0 +1,59 @@
+/*
+ * On every fifth physics step that BoxBatCay stays in this trigger, a phanbon prefab is spawned
+ * under chashit and thanhdo grows by 0.02. At a full bar, it shows xongdatt, plays Star2, locks
+ * odat and the xoshitt tool and calls its xong. One second later it empties the bar, shows
+ * ObjSanDat and removes objDoShit.
+ */
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.UI;
+
+public class BoxsinhShit : MonoBehaviour
+ {
+
+	int dem;
+  GameObject datcaylen,effectXong;
+  public Image thanhdo;
+  public GameObject backchuyen,xoshitt,ObjSanDat,odat,xongdatt,objDoShit,chashit,posEffectxong;
+ // Use this for initialization
+	void Start ()
+ {
+	backchuyen.SetActive(false);
+	datcaylen=(GameObject)Resources.Load("phanbon",typeof(GameObject)) as GameObject;
+	effectXong=(GameObject)Resources.Load("Star2",typeof(GameObject)) as GameObject;
+	}
+	
+	
+	
+	void OnTriggerStay2D(Collider2D other)
+	{if(other.gameObject.name=="BoxBatCay")
+     {
+      dem++;
+     // At 0.02 per spawn, the bar fills after 50 spawns, about 250 trigger steps.
+     if(dem==5)
+	       {dem=0;
+        GameObject go=Instantiate(datcaylen, transform.position, Quaternion.identity) as GameObject;
+		go.gameObject.transform.SetParent(chashit.transform);
+		thanhdo.GetComponent<Image>().fillAmount+=0.02f;
+		if(thanhdo.GetComponent<Image>().fillAmount==1)
+		   {
+			   xongdatt.SetActive(true);
+			Instantiate(effectXong, posEffectxong.transform.position, Quaternion.identity);
+		   odat.GetComponent<Collider2D>().enabled=false;
+		   backchuyen.SetActive(true);
+		   xoshitt.GetComponent<KeoXoShit>().keo=false;
+		   Destroy(xoshitt.GetComponent<Collider2D>());
+		   xoshitt.GetComponent<KeoXoShit>().xong();
+		   StartCoroutine(chuyenthoi());
+		   }
+        } 
+     }
+	}
+	IEnumerator chuyenthoi()
+	{yield return new WaitForSeconds(1.0f);
+		thanhdo.GetComponent<Image>().fillAmount=0;
+		ObjSanDat.SetActive(true);
+	  Destroy(objDoShit.gameObject);
+	}
+}

@@ -1,0 +1,44 @@
+/*
+ * Escape toggles an exit dialog: the first press instantiates the BoxExit prefab at z -4 and sets
+ * timeScale to 0, and the next press restores timeScale 1 and destroys the dialog. The object
+ * persists across scene loads, so the toggle works in later scenes.
+ */
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Home_BoxExit : MonoBehaviour 
+{
+  public static Home_BoxExit boxbox;
+	GameObject boxExit;
+	GameObject obj;
+	 // Use this for initialization
+	 
+	void Start () 
+  {
+	 boxbox=this;
+   boxExit = (GameObject)Resources.Load("BoxExit") as GameObject;
+	 DontDestroyOnLoad(gameObject);
+   
+	}
+ 	
+	// Update is called once per frame
+	void Update () 
+  {
+		if(Input.GetKeyDown(KeyCode.Escape))
+  {
+   if(obj==null)
+		 {  
+			 boxExit.transform.position=new Vector3(0,0,-4);
+       obj=GameObject.Instantiate(boxExit);
+			 Time.timeScale=0;
+    }
+  else
+   {
+   Debug.Log(GameObject.FindWithTag("BoxExit").gameObject.name.ToString());
+   Time.timeScale = 1;
+   Destroy(obj);
+   }
+	 }
+	}
+}
