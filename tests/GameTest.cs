@@ -65,4 +65,18 @@ public abstract class GameTest
         coin.showCoin = Add<Text>("TextCoin");
         return coin;
     }
+
+    /// <summary>The BoxHetTien prefab as the asset holds it: its content and the X that closes it.</summary>
+    protected static GameObject OutOfCoinsBox()
+    {
+        var box = (GameObject)Resources.Load("BoxHetTien");
+        box.tag = "BoxHetTien";
+        var content = Go("noidung", box);
+        content.transform.localScale = new Vector3(0, 0, 0);
+        var x = Add<BtXHetTien>("X", box);
+        Collider(x);
+        x.boxThongBaoHt = box;
+        x.noidung = content;
+        return box;
+    }
 }

@@ -68,3 +68,109 @@ public class HomeTests : GameTest
         RunUntil(() => Application.loadedLevelName == "Select");
     }
 }
+
+public class HomeSettingsTests : GameTest
+{
+    [Fact]
+    public void J3_MusicButtonFlipsTheBackgroundMusicAndStartReappliesIt()
+    {
+        BtMusic.onMusic = false;
+        BtMusic Build()
+        {
+            var music = Add<BtMusic>("BtMusic");
+            music.gameObject.AddComponent<Image>();
+            music.gameObject.AddComponent<AudioSource>();
+            music.tat = new Sprite();
+            music.bat = new Sprite();
+            music.nhacnen = Go("nhacnen");
+            music.nhacnen.AddComponent<AudioSource>();
+            return music;
+        }
+        var first = Build();
+        Engine.Run(0.02f);
+        Assert.Same(first.tat, first.GetComponent<Image>().sprite);
+
+        first.click();
+        Assert.True(BtMusic.onMusic);
+        Assert.False(first.nhacnen.GetComponent<AudioSource>().enabled);
+        Assert.Same(first.bat, first.GetComponent<Image>().sprite);
+
+        var again = Build();
+        Engine.Run(0.02f);
+        Assert.False(again.nhacnen.GetComponent<AudioSource>().enabled);
+        Assert.Same(again.bat, again.GetComponent<Image>().sprite);
+        again.click();
+        Assert.False(BtMusic.onMusic);
+        Assert.True(again.nhacnen.GetComponent<AudioSource>().enabled);
+    }
+
+    [Fact]
+    public void J4_SoundButtonFlipsTheListenerAndStartReappliesIt()
+    {
+        BtVolumm.on = true;
+        BtVolumm Build()
+        {
+            var volume = Add<BtVolumm>("BtVolumm");
+            volume.gameObject.AddComponent<Image>();
+            volume.gameObject.AddComponent<AudioSource>();
+            volume.tat = new Sprite();
+            volume.bat = new Sprite();
+            return volume;
+        }
+        var first = Build();
+        Engine.Run(0.02f);
+        first.click();
+        Assert.False(BtVolumm.on);
+        Assert.True(AudioListener.pause);
+        Assert.Same(first.tat, first.GetComponent<Image>().sprite);
+
+        AudioListener.pause = false;
+        var again = Build();
+        Engine.Run(0.02f);
+        Assert.True(AudioListener.pause);
+        Assert.Same(again.tat, again.GetComponent<Image>().sprite);
+        again.click();
+        Assert.True(BtVolumm.on);
+        Assert.False(AudioListener.pause);
+    }
+
+    [Fact]
+    public void J5_EscapeTogglesTheExitDialogAcrossLoadsAndItsButtonsResumeOrQuit()
+    {
+        var asset = (GameObject)Resources.Load("BoxExit");
+        asset.tag = "BoxExit";
+        Add<Home_Button_Yes>("Yes", asset);
+        Add<Home_Button_No>("No", asset).boxExit = asset;
+        Add<Home_BoxExit>("Home_BoxExit");
+        Engine.Run(0.02f);
+
+        Input.PressKey(KeyCode.Escape);
+        Engine.Run(0.02f);
+        var dialog = GameObject.FindWithTag("BoxExit");
+        Assert.Equal("BoxExit(Clone)", dialog.name);
+        Assert.Equal(-4f, dialog.transform.position.z);
+        Assert.Equal(0f, Time.timeScale);
+
+        Input.PressKey(KeyCode.Escape);
+        Engine.Run(0.02f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(dialog == null);
+        Assert.Null(GameObject.FindWithTag("BoxExit"));
+
+        Application.LoadLevel("Select");
+        Engine.Run(0.02f);
+        Input.PressKey(KeyCode.Escape);
+        Engine.Run(0.02f);
+        dialog = GameObject.FindWithTag("BoxExit");
+        Tap(dialog.transform.GetChild(1));
+        Engine.Run(0.02f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(dialog == null);
+        Assert.False(asset == null);
+
+        Input.PressKey(KeyCode.Escape);
+        Engine.Run(0.02f);
+        Tap(GameObject.FindWithTag("BoxExit").transform.GetChild(0));
+        Assert.True(Application.quitAsked);
+    }
+}
