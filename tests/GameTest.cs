@@ -33,7 +33,8 @@ public abstract class GameTest
         return collider;
     }
 
-    protected static void Tap(Component c) => c.gameObject.SendMessage("OnMouseDown");
+    protected static void Tap(Component c) => Tap(c.gameObject);
+    protected static void Tap(GameObject g) => g.SendMessage("OnMouseDown");
 
     /// <summary>Runs frames until the condition holds; fails after the given simulated seconds.</summary>
     protected static void RunUntil(Func<bool> done, float seconds = 20)
