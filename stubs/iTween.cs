@@ -51,7 +51,7 @@ public class iTween : MonoBehaviour
     {
         if (kind == null) return;
         elapsed += Time.deltaTime;
-        float t = duration <= 0 ? 1 : Math.Min(1, elapsed / duration);
+        float t = duration <= 0 || elapsed / duration > 0.9999f ? 1 : elapsed / duration;
         Value = t >= 1 ? to : new Vector3(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t, from.z + (to.z - from.z) * t);
         if (t >= 1) { kind = null; Destroy(this); }
     }

@@ -5,50 +5,6 @@ using Xunit;
 
 public class GardenTests : GameTest
 {
-    static Type PlotClass(int n) => typeof(CsCtrollerDatChon1).Assembly.GetType("CsCtrollerDatChon" + n);
-
-    /// <summary>A bed as the scene holds it: seed (child 0) and plant (child 1) with its flower.</summary>
-    static CsQuanLiTungLo Bed(GameObject group, string key)
-    {
-        var bed = Add<CsQuanLiTungLo>(key, group);
-        Go("hatgiog", bed.gameObject, false);
-        var plant = Go("cayhoa", bed.gameObject, false);
-        Go("hoa", plant).AddComponent<SpriteRenderer>();
-        bed.tenluu = key + "time";
-        bed.namtrangthai = key;
-        bed.trangthairandom = key + "random";
-        bed.nameluutarget = key + "wait";
-        bed.sotrangthai = 1;
-        return bed;
-    }
-
-    /// <summary>Plot class N with its inactive bed group, built after its save is in PlayerPrefs.</summary>
-    static dynamic Plot(int n)
-    {
-        var go = Go("Dat" + n);
-        go.AddComponent<SpriteRenderer>();
-        Collider(go.transform);
-        var group = Go("nhomDat", go, false);
-        dynamic plot = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(PlotClass(n)).Invoke(go, null);
-        var beds = new GameObject[8];
-        var flowers = new GameObject[8];
-        for (int k = 0; k < 8; k++)
-        {
-            beds[k] = Bed(group, "sttSV" + n + "." + k).gameObject;
-            flowers[k] = beds[k].transform.GetChild(1).GetChild(0).gameObject;
-        }
-        plot.Lohoa = beds;
-        plot.cachoa = flowers;
-        plot.stt = new int[8];
-        plot.sttSave = new int[8];
-        plot.anhdat = new[] { new Sprite(), new Sprite() };
-        var kinds = new Sprite[20];
-        for (int k = 0; k < 20; k++) kinds[k] = new Sprite();
-        plot.loaihoa = kinds;
-        plot.BangChonHoa = Go("BangChonHoa", null, false);
-        return plot;
-    }
-
     static void SavePlanted(int n)
     {
         PlayerPrefs.SetInt("hoatrongdat" + n, 5);
