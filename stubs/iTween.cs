@@ -1,7 +1,7 @@
 // Stand-in for the iTween tweening plug-in: MoveTo, RotateTo and ScaleTo move a GameObject's
 // position, Euler rotation or scale from where it is to the target over "time" seconds of scaled
 // time, linearly on the engine's frames, ending exactly on the target. Every ease type runs
-// linearly. A newer tween of the same kind on an object replaces the older one. Not iTween's code.
+// linearly. Not iTween's code.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -27,8 +27,6 @@ public class iTween : MonoBehaviour
 
     static void Add(GameObject target, string kind, Hashtable args)
     {
-        foreach (var c in target.components)
-            if (c is iTween t && t.kind == kind) { t.kind = null; Destroy(t); }
         var tween = target.AddComponent<iTween>();
         tween.kind = kind;
         tween.from = tween.Value;
@@ -49,10 +47,9 @@ public class iTween : MonoBehaviour
 
     void Update()
     {
-        if (kind == null) return;
         elapsed += Time.deltaTime;
         float t = duration <= 0 || elapsed / duration > 0.9999f ? 1 : elapsed / duration;
         Value = t >= 1 ? to : new Vector3(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t, from.z + (to.z - from.z) * t);
-        if (t >= 1) { kind = null; Destroy(this); }
+        if (t >= 1) Destroy(this);
     }
 }
