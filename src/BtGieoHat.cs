@@ -47,7 +47,8 @@ public class BtGieoHat : MonoBehaviour {
 	// gieo hat cua nut
 	**************************************************/
 	void OnMouseDown () {
-		if(GetComponent<Collider2D>().enabled==true){
+		// dem 7 means the last bed is sown, so there is nothing left to sow or charge for.
+		if(GetComponent<Collider2D>().enabled==true&&dem<7){
 			
 			if(ControllerCoin.CountCoin>=gia){
 				ControllerSound.sound.Amthanh1(0);

@@ -30,7 +30,7 @@ public class BtMuaGa : MonoBehaviour
 		  transform.localScale=new Vector2(1,1);
 		  Ga.SetActive(true);
 		  Destroy(Xeng.gameObject);}
-    else if(!on&&ControllerCoin.CountCoin>=15)
+    else
 		{	
      Instantiate(hetTien, new Vector3(0, 0, -3), Quaternion.identity);
     }

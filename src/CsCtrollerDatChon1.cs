@@ -106,6 +106,11 @@ public class CsCtrollerDatChon1 : MonoBehaviour {
 			ControllerLoaiHoa.mahoa = idloaihoa;
 			Application.LoadLevel ("ThuHoach");
 			ControllerGame.indexdat = 0;
+			// A bed that regrew in this load has saved its new state since Start.
+			for(int f = 0 ; f<stt.Length ; f++)
+			{
+				stt[f] = PlayerPrefs.GetInt("sttSV1." + f);
+			}
 			ControllerGame.s0 = stt [0];
 			ControllerGame.s1 = stt [1];
 			ControllerGame.s2 = stt [2];

@@ -89,6 +89,11 @@ public class CsCtrollerDatChon2 : MonoBehaviour {
 			ControllerLoaiHoa.mahoa = idloaihoa;
 			Application.LoadLevel ("ThuHoach");
 			ControllerGame.indexdat = 1;
+			// A bed that regrew in this load has saved its new state since Start.
+			for(int f = 0 ; f<stt.Length ; f++)
+			{
+				stt[f] = PlayerPrefs.GetInt("sttSV2." + f);
+			}
 			ControllerGame.s0 = stt [0];
 			ControllerGame.s1 = stt [1];
 			ControllerGame.s2 = stt [2];

@@ -90,6 +90,9 @@ public class CsCtrollerDatChon7 : MonoBehaviour {
 			// the frame.
 			Application.LoadLevel("ThuHoach");
 			ControllerGame.indexdat=6;
+			for(int i=0;i<stt.Length;i++){
+				stt[i]=PlayerPrefs.GetInt("sttSV7."+i);//a bed that regrew in this load has saved its new state
+			}
 			ControllerGame.s0=stt[0];
 			ControllerGame.s1=stt[1];
 			ControllerGame.s2=stt[2];

@@ -91,6 +91,9 @@ public class CsCtrollerDatChon8 : MonoBehaviour {
 			Application.LoadLevel("ThuHoach");
 			ControllerGame.indexdat=7;
 
+			for(int i=0;i<stt.Length;i++){
+				stt[i]=PlayerPrefs.GetInt("sttSV8."+i);//a bed that regrew in this load has saved its new state
+			}
 			ControllerGame.s0=stt[0];
 			ControllerGame.s1=stt[1];
 			ControllerGame.s2=stt[2];

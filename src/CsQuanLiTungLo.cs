@@ -125,6 +125,7 @@ public class CsQuanLiTungLo : MonoBehaviour
 						dcphep = false;
 						hatgiog.SetActive(false);
 						cayhoa.SetActive(true);
+						hoa.SetActive(true);
 					}
 
 				}

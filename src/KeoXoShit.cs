@@ -18,6 +18,7 @@ public class KeoXoShit : MonoBehaviour {
 	void OnMouseDown(){
 		if (gameObject.GetComponent<Collider2D>().enabled == true) {
             ControllerSound.sound.Amthanh1(0);
+            BtMuaNgua.muangua.kodcdungnua();
             keo = true;
 			iTween.RotateTo(gameObject,iTween.Hash("rotation",new Vector3(0,0,36),"time",0.3f,"easetype",iTween.EaseType.linear));
 			offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
@@ -37,7 +38,6 @@ public class KeoXoShit : MonoBehaviour {
 	void OnMouseUp(){
 		if (keo == true) {
             ControllerSound.sound.Amthanh1(1);
-            BtMuaNgua.muangua.kodcdungnua();
             keo = false;
 			// Collider stays off for 0.3 s so the rotate-back can't be interrupted by a new press.
 			GetComponent<Collider2D>().enabled = false;

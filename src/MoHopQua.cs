@@ -57,6 +57,13 @@ public class MoHopQua : MonoBehaviour {
                 Destroy(btMuaHoa[i].gameObject.transform.GetChild(0).gameObject);
             }
         }
+
+        // With every flower already unlocked the open button is finished before any tap.
+        if(MyBt.Count==0)
+        {
+            BtMoQua.GetComponent<Collider2D>().enabled=false;
+            BtMoQua.GetComponent<SpriteRenderer>().sprite=xongqua;
+        }
     }
 
     public void chaychay()
@@ -85,7 +92,7 @@ public class MoHopQua : MonoBehaviour {
         }
 
         // When nothing is left to unlock the open button is disabled and shows the finished
-        // sprite; this also runs when the list was already empty.
+        // sprite.
         if(MyBt.Count==0)
         {
             BtMoQua.GetComponent<Collider2D>().enabled=false;

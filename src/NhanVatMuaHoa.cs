@@ -126,7 +126,6 @@ public class NhanVatMuaHoa : MonoBehaviour
 	public void nhanhoa(int id)
 	{
 
-		// nb is shared, so a second drop within 0.5 s makes the earlier xong use the later index.
 		nb = id;
 
 		ControllerSound.sound.Amthanh1(2);
@@ -144,11 +143,11 @@ public class NhanVatMuaHoa : MonoBehaviour
 		iTween.RotateTo(bohoa[id].gameObject,iTween.Hash("rotation",new Vector3(0,0,720),"time",0.5f,"easetype",iTween.EaseType.linear));
 		iTween.ScaleTo(bohoa[id].gameObject,iTween.Hash("scale",new Vector3(0,0,0),"time",0.5f,"easetype",iTween.EaseType.linear));
 
-		StartCoroutine(xong(bohoa[id].gameObject));
+		StartCoroutine(xong(bohoa[id].gameObject, id));
 
 	}
 
-	IEnumerator xong(GameObject bohoa)
+	IEnumerator xong(GameObject bohoa, int nb)
 	{
 		yield return new WaitForSeconds(0.5f);
 

@@ -50,12 +50,13 @@ public class GardenTests : GameTest
         {
             Sound();
             SavePlanted(n);
+            PlayerPrefs.SetInt("sttSV" + n + ".2time", 1);
             var planted = Plot(n);
             Engine.Run(0.06f);
             Tap((GameObject)planted.gameObject);
             Assert.Equal(n - 1, ControllerGame.indexdat);
             Assert.Equal(5, ControllerLoaiHoa.mahoa);
-            Assert.Equal(new[] { 2, 1, 3, 0, 2, 2, 1, 0 }, new[] { ControllerGame.s0, ControllerGame.s1, ControllerGame.s2, ControllerGame.s3, ControllerGame.s4, ControllerGame.s5, ControllerGame.s6, ControllerGame.s7 });
+            Assert.Equal(new[] { 2, 1, 1, 0, 2, 2, 1, 0 }, new[] { ControllerGame.s0, ControllerGame.s1, ControllerGame.s2, ControllerGame.s3, ControllerGame.s4, ControllerGame.s5, ControllerGame.s6, ControllerGame.s7 });
             Assert.Equal("ThuHoach", Application.loadedLevelName);
             Engine.Run(0.02f);
 
@@ -159,13 +160,14 @@ public class GardenTests : GameTest
         Engine.Run(0.02f);
         PlayerPrefs.SetInt("sttSV1.2time", 1);
         var later = Plot(1);
-        Engine.Run(0.1f);
         bed = ((GameObject[])later.Lohoa)[2].GetComponent<CsQuanLiTungLo>();
-        Assert.Equal(1, PlayerPrefs.GetInt("sttSV1.2"));
+        bed.sotrangthai = 2;
+        Engine.Run(0.1f);
+        Assert.Equal(2, PlayerPrefs.GetInt("sttSV1.2"));
         Assert.Equal(0, PlayerPrefs.GetInt("sttSV1.2time"));
         Assert.Equal(0, PlayerPrefs.GetInt("sttSV1.2random"));
-        Assert.True(bed.transform.GetChild(0).gameObject.activeSelf);
-        Assert.False(bed.transform.GetChild(1).gameObject.activeSelf);
+        Assert.False(bed.transform.GetChild(0).gameObject.activeSelf);
+        Assert.True(bed.transform.GetChild(1).GetChild(0).gameObject.activeInHierarchy);
     }
 
     [Fact]
@@ -205,8 +207,8 @@ public class GardenTests : GameTest
         }
     }
 
-    [Fact]
-    public void J18_GiftBoxUnlocksRandomFlowersForTwoHundredCoinsUntilNoneAreLeft()
+    /// <summary>The gift box scene: the open button and the box with three flower buttons, locked unless saved.</summary>
+    static (BtMoQua gift, MoHopQua box) GiftBox()
     {
         Sound();
         Coins(450);
@@ -234,8 +236,15 @@ public class GardenTests : GameTest
             box.anhqua[i] = new Sprite();
         }
         gift.ObjMoQua = box.gameObject;
-        PlayerPrefs.SetInt("hoa1", 1);
         Engine.Run(0.04f);
+        return (gift, box);
+    }
+
+    [Fact]
+    public void J18_GiftBoxUnlocksRandomFlowersForTwoHundredCoinsUntilNoneAreLeft()
+    {
+        PlayerPrefs.SetInt("hoa1", 1);
+        var (gift, box) = GiftBox();
         Assert.True(box.btMuaHoa[1].enabled);
         Assert.Equal(0, box.btMuaHoa[1].transform.childCount);
 
@@ -255,6 +264,15 @@ public class GardenTests : GameTest
         Assert.False(gift.GetComponent<Collider2D>().enabled);
         Assert.Same(box.xongqua, gift.GetComponent<SpriteRenderer>().sprite);
         Assert.Equal(50, ControllerCoin.CountCoin);
+
+        Application.LoadLevel("SelectDat");
+        Engine.Run(0.02f);
+        (gift, box) = GiftBox();
+        Assert.False(gift.GetComponent<Collider2D>().enabled);
+        Assert.Same(box.xongqua, gift.GetComponent<SpriteRenderer>().sprite);
+        Tap(gift);
+        Assert.Equal(450, PlayerPrefs.GetInt("tongtien"));
+        Assert.Null(GameObject.FindWithTag("BoxHetTien"));
     }
 
     [Fact]

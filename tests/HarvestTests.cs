@@ -171,6 +171,19 @@ public class HarvestTests : GameTest
         Assert.False(sow.GetComponent<Collider2D>().enabled);
         sow.MoHoa(0);
         Assert.Equal(825, ControllerCoin.CountCoin);
+
+        Application.LoadLevel("ThuHoach");
+        Engine.Run(0.02f);
+        sow = new Scene(4, 100, 2, 1, 1, 1, 3, 1, 0, 0).sow;
+        Engine.Run(0.2f);
+        for (int i = 0; i < 2; i++)
+        {
+            Tap(sow);
+            Engine.Run(0.72f);
+        }
+        Assert.Equal((1, 1, 60), (ControllerGame.s6, ControllerGame.s7, PlayerPrefs.GetInt("tongtien")));
+        Tap(sow);
+        Assert.Equal(60, ControllerCoin.CountCoin);
     }
 
     [Fact]

@@ -134,6 +134,11 @@ public class PlantingTests : GameTest
         (buy.Xeng, buy.Ga) = (Go("Xeng"), chicken.gameObject);
         var box = SoilBox(chicken.gameObject);
         Engine.Run(0.02f);
+        ControllerCoin.CountCoin = 14;
+        Tap(buy);
+        Assert.NotNull(GameObject.FindWithTag("BoxHetTien"));
+        Assert.False(chicken.gameObject.activeSelf);
+        ControllerCoin.CountCoin = 20;
         Tap(buy);
         AssertBought(ship, chicken.gameObject, buy.Xeng);
         Assert.False(buy.on);
@@ -179,12 +184,12 @@ public class PlantingTests : GameTest
         Assert.False(box.backchuyen.activeSelf);
 
         Drag(bucket, new Vector3(1, 1, 0), false);
+        AssertLocked(buy, buy.ngua);
         Engine.Run(0.3f);
         Assert.Equal(36f, bucket.transform.eulerAngles.z);
         Assert.True(bucket.transform.GetChild(0).gameObject.activeSelf);
         bucket.gameObject.SendMessage("OnMouseUp");
         Assert.False(bucket.GetComponent<Collider2D>().enabled);
-        AssertLocked(buy, buy.ngua);
         Engine.Run(0.3f);
         Assert.True(bucket.keo);
         Assert.True(bucket.GetComponent<Collider2D>().enabled);

@@ -120,20 +120,28 @@ public class SellingTests : GameTest
     [Fact]
     public void J11_AnOrderShortOfFullIsNotPerfectAndKeepsProgress()
     {
-        var (shop, boxes) = Shop(1, 0.5f, 1);
-        Assert.Equal(0.5f, shop.binhtick[1].fillAmount);
-        for (int i = 0; i < 3; i++)
-        {
-            Drop(shop, boxes, i);
-            Engine.Run(2.02f);
-        }
+        ((GameObject)Resources.Load("Star2")).tag = "Star2";
+        var (shop, boxes) = Shop(0.5f, 1, 0.75f);
+        shop.posTarGetBay[0].position = new Vector3(-2, 0, 0);
+        Assert.Equal(0.5f, shop.binhtick[0].fillAmount);
+        Drop(shop, boxes, 0);
+        Engine.Run(0.4f);
+        Drop(shop, boxes, 1);
+        Engine.Run(0.12f);
+        Assert.Equal(-2f, GameObject.FindWithTag("Star2").transform.position.x);
+        Assert.Equal((0.5f, 0f, 0f), (shop.binhhoa[0].fillAmount, shop.binhtick[0].fillAmount, shop.binhhoa[1].fillAmount));
+        Engine.Run(0.4f);
+        Assert.Equal((1f, 0f), (shop.binhhoa[1].fillAmount, shop.binhtick[1].fillAmount));
+        Engine.Run(1.6f);
+        Drop(shop, boxes, 2);
+        Engine.Run(2.02f);
         Assert.Equal("buon", Mood(shop));
         Engine.Run(1f);
         Assert.True(shop.DailogKetqua.activeSelf);
         Assert.False(shop.DailogKetqua.GetComponent<DaiLogKetQua>().perfect);
         Assert.False(shop.effectvui.activeSelf);
         Assert.False(Khack.dc);
-        Assert.Equal(0.5f, PlayerPrefs.GetFloat("hoa7"));
+        Assert.Equal(0.5f, PlayerPrefs.GetFloat("hoa3"));
     }
 
     [Fact]
