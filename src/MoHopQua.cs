@@ -58,11 +58,10 @@ public class MoHopQua : MonoBehaviour {
             }
         }
 
-        // With every flower already unlocked the open button is finished before any tap.
+        // With every flower already unlocked, chaychay only finishes the open button, before any tap.
         if(MyBt.Count==0)
         {
-            BtMoQua.GetComponent<Collider2D>().enabled=false;
-            BtMoQua.GetComponent<SpriteRenderer>().sprite=xongqua;
+            chaychay();
         }
     }
 
@@ -92,7 +91,7 @@ public class MoHopQua : MonoBehaviour {
         }
 
         // When nothing is left to unlock the open button is disabled and shows the finished
-        // sprite.
+        // sprite; Start calls this too when the list is already empty.
         if(MyBt.Count==0)
         {
             BtMoQua.GetComponent<Collider2D>().enabled=false;
