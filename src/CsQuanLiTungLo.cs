@@ -45,8 +45,7 @@ public class CsQuanLiTungLo : MonoBehaviour
 		// Startime 0 means no timer is running.
 		if(Startime > 0)
 		{
-			// Timestamps are seconds since the start of the month, so a wait that crosses into a
-			// new month gives a negative difference and never completes.
+			// Timestamps are seconds since 1 January 2000, so a wait may cross into a new month.
 			if(NowTime - Startime >= timeTarGet)
 			{
 				dcphep = true;
@@ -64,12 +63,12 @@ public class CsQuanLiTungLo : MonoBehaviour
 	{
 		System.DateTime datetimenow = System.DateTime.Now;
 		
-		int ngay = datetimenow.Day;
+		int ngay = (datetimenow.Date - new System.DateTime(2000, 1, 1)).Days;
 		int gio = datetimenow.Hour;
 		int phut = datetimenow.Minute;
 		int giay = datetimenow.Second;
 
-		// For example day 3 at 01:02:03 gives 3*86400 + 3600 + 120 + 3 = 262923.
+		// For example 4 January 2000 (day 3) at 01:02:03 gives 3*86400 + 3600 + 120 + 3 = 262923.
 		NowTime =  (ngay*86400) + (gio*3600) + (phut*60) + giay;
 
 		timeTarGet = PlayerPrefs.GetInt(nameluutarget);
@@ -141,7 +140,7 @@ public class CsQuanLiTungLo : MonoBehaviour
 					{
 						System.DateTime datetimenow = System.DateTime.Now;
 						
-						int ngay = datetimenow.Day;
+						int ngay = (datetimenow.Date - new System.DateTime(2000, 1, 1)).Days;
 						int gio = datetimenow.Hour;
 						int phut = datetimenow.Minute;
 						int giay = datetimenow.Second;

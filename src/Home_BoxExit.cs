@@ -1,7 +1,8 @@
 /*
  * Escape toggles an exit dialog: the first press instantiates the BoxExit prefab at z -4 and sets
  * timeScale to 0, and the next press restores timeScale 1 and destroys the dialog. The object
- * persists across scene loads, so the toggle works in later scenes.
+ * persists across scene loads, so the toggle works in later scenes; the copy that a later load of
+ * Home brings removes itself.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -16,6 +17,11 @@ public class Home_BoxExit : MonoBehaviour
 	 
 	void Start () 
   {
+   if(boxbox!=null&&boxbox!=this)
+   {
+    Destroy(gameObject);
+    return;
+   }
 	 boxbox=this;
    boxExit = (GameObject)Resources.Load("BoxExit") as GameObject;
 	 DontDestroyOnLoad(gameObject);

@@ -32,12 +32,13 @@ public class KeoBinhTuoi : MonoBehaviour
             // the pointer.
             offset = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
             posStart = transform.position;
-            StartCoroutine(chaynuoc());
+            StartCoroutine("chaynuoc");
         }
     }
     IEnumerator chaynuoc()
     {
-        // Waits 0.2 s to match the tilt time before showing the water box.
+        // Waits 0.2 s to match the tilt time before showing the water box; a release before then
+        // stops it.
         yield return new WaitForSeconds(0.2f);
         // boxnuoc is the trigger area that boxTuoiHoaTrong counts watering time from.
         boxnuoc.SetActive(true);
@@ -60,6 +61,7 @@ public class KeoBinhTuoi : MonoBehaviour
             // keo is left true here, so the can stays draggable; boxTuoiHoaTrong sets it false
             // when watering completes.
             nuoc.GetComponent<AudioSource>().enabled = false;
+            StopCoroutine("chaynuoc");
             ControllerSound.sound.Amthanh1(1);
             boxnuoc.SetActive(false);
             nuoc.GetComponent<ParticleSystem>().loop = false;

@@ -43,7 +43,7 @@ public class MoHopQua : MonoBehaviour {
             key[i]=PlayerPrefs.GetInt(btMuaHoa[i].name);
         }
 
-        for (int i = 0; i < key.Length; i++)
+        for (int i = 0; i < btMuaHoa.Length; i++)
         {
             // Locked buttons and their pictures go into two parallel lists that must keep the same
             // order, since one random index reads both.

@@ -149,6 +149,9 @@ public class NhanVatMuaHoa : MonoBehaviour
 
 	IEnumerator xong(GameObject bohoa, int nb)
 	{
+		// The count as this bunch arrives, so only the third delivery's own call judges the order.
+		int lan = calculate;
+
 		yield return new WaitForSeconds(0.5f);
 
 		Instantiate(effect,posTarGetBay[nb].position,Quaternion.identity);
@@ -163,7 +166,7 @@ public class NhanVatMuaHoa : MonoBehaviour
 		yield return new WaitForSeconds(1.5f);
 
 		// Only the third delivery reaches a result; earlier ones stop here.
-		if(calculate == 3)
+		if(lan == 3)
 		{
 			// Uses 2.99 rather than 3 so float rounding on three full values still counts as
 			// perfect.

@@ -158,7 +158,8 @@ public class GardenTests : GameTest
 
         Application.LoadLevel("SelectDat");
         Engine.Run(0.02f);
-        PlayerPrefs.SetInt("sttSV1.2time", 1);
+        // The clock was started a month ago, so the wait crosses into this month.
+        PlayerPrefs.SetInt("sttSV1.2time", (int)(DateTime.Now.AddMonths(-1) - new DateTime(2000, 1, 1)).TotalSeconds);
         var later = Plot(1);
         bed = ((GameObject[])later.Lohoa)[2].GetComponent<CsQuanLiTungLo>();
         bed.sotrangthai = 2;
@@ -227,7 +228,7 @@ public class GardenTests : GameTest
         box.xongqua = new Sprite();
         box.btMuaHoa = new Button[3];
         box.anhqua = new Sprite[3];
-        box.key = new int[3];
+        box.key = new int[4];
         for (int i = 0; i < 3; i++)
         {
             box.btMuaHoa[i] = Add<Button>("hoa" + i);

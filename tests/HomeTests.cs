@@ -168,6 +168,16 @@ public class HomeSettingsTests : GameTest
         Assert.True(dialog == null);
         Assert.False(asset == null);
 
+        Application.LoadLevel("Home");
+        Engine.Run(0.02f);
+        Add<Home_BoxExit>("Home_BoxExit");
+        Engine.Run(0.04f);
+        Input.PressKey(KeyCode.Escape);
+        Engine.Run(0.02f);
+        Tap(GameObject.FindWithTag("BoxExit").transform.GetChild(1));
+        Engine.Run(0.02f);
+        Assert.Null(GameObject.FindWithTag("BoxExit"));
+
         Input.PressKey(KeyCode.Escape);
         Engine.Run(0.02f);
         Tap(GameObject.FindWithTag("BoxExit").transform.GetChild(0));

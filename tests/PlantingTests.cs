@@ -617,9 +617,12 @@ public class PlantingTests : GameTest
         Engine.Run(0.02f);
         Assert.True(ship.bacchuyen == null);
 
-        Drag(can, new Vector3(0, 2, 0), false);
+        Drag(can, new Vector3(0, 2, 0));
         AssertLocked(buy, buy.maybom);
-        Engine.Run(0.2f);
+        Engine.Run(0.3f);
+        Assert.False(box.gameObject.activeSelf);
+        Drag(can, new Vector3(0, 2, 0), false);
+        Engine.Run(0.22f);
         Assert.True(box.gameObject.activeSelf);
         Stay(box, hole, 200);
         Assert.True(box.thanhtime.fillAmount < 1);
