@@ -19,6 +19,8 @@ public class BtMoQua : MonoBehaviour {
         if (ControllerCoin.CountCoin >= 200 && gameObject.GetComponent<Collider2D>().enabled)
         {
             ControllerSound.sound.Amthanh1(0);
+            // Off until the box has drawn, so a second tap meanwhile is not charged.
+            gameObject.GetComponent<Collider2D>().enabled = false;
             // Coins are taken before the box animation starts, so the balance drops even if the
             // player leaves mid-animation.
             ControllerCoin.CountCoin -= 200;
@@ -41,6 +43,7 @@ public class BtMoQua : MonoBehaviour {
         // The box object is activated first and given a moment so its Start can build the list of
         // locked flowers before chaychay draws from it.
         yield return new WaitForSeconds(0.1f);
+        gameObject.GetComponent<Collider2D>().enabled = true;
         ObjMoQua.GetComponent<MoHopQua>().chaychay();
     }
 }

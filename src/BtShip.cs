@@ -31,19 +31,21 @@ public class BtShip : MonoBehaviour
     }
     /// <summary>
     /// Ids 0 and 1 put textHd1 or textHd2 in khungchat and start a five-second timer that clears
-    /// it. Id 2 clears it at once. Any other id does nothing.
+    /// it, in place of one still running. Id 2 clears it at once. Any other id does nothing.
     /// </summary>
     public void Hdngchoi(int id)
     {
         if (id==0)
         {
-            StartCoroutine(tathd1());
+            StopCoroutine("tathd1");
+            StartCoroutine("tathd1");
             khungchat.SetActive(true);
             textHdShow.GetComponent<Text>().text = textHd1;
         }
         if (id==1)
         {
-            StartCoroutine(tathd1());
+            StopCoroutine("tathd1");
+            StartCoroutine("tathd1");
             khungchat.SetActive(true);
             textHdShow.GetComponent<Text>().text = textHd2;
         }

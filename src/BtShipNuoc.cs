@@ -42,13 +42,15 @@ public class BtShipNuoc : MonoBehaviour
     {
         if (id == 0)
         {
-            StartCoroutine(tathd1());
+            StopCoroutine("tathd1");
+            StartCoroutine("tathd1");
             khungchat.SetActive(true);
             textHdShow.GetComponent<Text>().text = textHd1;
         }
         if (id == 1)
         {
-            StartCoroutine(tathd1());
+            StopCoroutine("tathd1");
+            StartCoroutine("tathd1");
             khungchat.SetActive(true);
             textHdShow.GetComponent<Text>().text = textHd2;
         }

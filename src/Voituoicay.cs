@@ -47,6 +47,7 @@ public class Voituoicay : MonoBehaviour {
                 // Clearing sudung makes the completion block run only once and stops OnMouseUp
                 // handling.
                 sudung = false;
+                GetComponent<AudioSource>().enabled = false;
                 Instantiate(effect, posEffecttime.position, Quaternion.identity);
                 GetComponent<Collider2D>().enabled = false;
                 hieuungnuoc.GetComponent<ParticleSystem>().loop = false;
