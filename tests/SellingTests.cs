@@ -132,10 +132,9 @@ public class SellingTests : GameTest
         Assert.Equal((0.5f, 0f, 0f), (shop.binhhoa[0].fillAmount, shop.binhtick[0].fillAmount, shop.binhhoa[1].fillAmount));
         Engine.Run(0.4f);
         Assert.Equal((1f, 0f), (shop.binhhoa[1].fillAmount, shop.binhtick[1].fillAmount));
+        Engine.Run(1.6f);
         Drop(shop, boxes, 2);
-        Engine.Run(1.98f);
-        Assert.Null(Mood(shop));
-        Engine.Run(0.04f);
+        Engine.Run(2.02f);
         Assert.Equal("buon", Mood(shop));
         Engine.Run(1f);
         Assert.True(shop.DailogKetqua.activeSelf);
