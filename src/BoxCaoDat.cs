@@ -19,7 +19,7 @@ public class BoxCaoDat : MonoBehaviour
 	void Start ()
   {
 	 	backchuyen.SetActive(false);
-    effectXog=(GameObject)Resources.Load("Star2",typeof(GameObject)) as GameObject;	
+    effectXog=Resources.Load("Star2",typeof(GameObject)) as GameObject;	
 	}
 	
 	

@@ -20,9 +20,9 @@ public class BoxCay : MonoBehaviour
   // Use this for initialization
 	void Start () 
   {
-	 	datcaylen=(GameObject)Resources.Load("datcaylen",typeof(GameObject)) as GameObject;
-   	effectxong=(GameObject)Resources.Load("Star2",typeof(GameObject)) as GameObject;
-	 	cucdatroi=gameObject.transform.GetChild(0).gameObject;;
+	 	datcaylen=Resources.Load("datcaylen",typeof(GameObject)) as GameObject;
+   	effectxong=Resources.Load("Star2",typeof(GameObject)) as GameObject;
+	 	cucdatroi=gameObject.transform.GetChild(0).gameObject;
 	}
 	
 	

@@ -20,7 +20,7 @@ public class BoxCayCuaTrau : MonoBehaviour
 	void Start ()
   {
 	 	backchuyen.SetActive(false);
-    effectXog=(GameObject)Resources.Load("Star2",typeof(GameObject)) as GameObject;	
+    effectXog=Resources.Load("Star2",typeof(GameObject)) as GameObject;	
 	}
 	
 	

@@ -20,8 +20,8 @@ public class BoxsinhShit : MonoBehaviour
 	void Start ()
  {
 	backchuyen.SetActive(false);
-	datcaylen=(GameObject)Resources.Load("phanbon",typeof(GameObject)) as GameObject;
-	effectXong=(GameObject)Resources.Load("Star2",typeof(GameObject)) as GameObject;
+	datcaylen=Resources.Load("phanbon",typeof(GameObject)) as GameObject;
+	effectXong=Resources.Load("Star2",typeof(GameObject)) as GameObject;
 	}
 	
 	

@@ -20,9 +20,9 @@ public class BoxsinhShitNgua : MonoBehaviour
 	void Start ()
  {
 	backchuyen.SetActive(false);
-	datcaylen=(GameObject)Resources.Load("phanbon",typeof(GameObject)) as GameObject;
+	datcaylen=Resources.Load("phanbon",typeof(GameObject)) as GameObject;
 	
-	 effectXong=(GameObject)Resources.Load("Star2",typeof(GameObject)) as GameObject;
+	 effectXong=Resources.Load("Star2",typeof(GameObject)) as GameObject;
 	
 	}
 	

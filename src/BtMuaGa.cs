@@ -15,7 +15,7 @@ public class BtMuaGa : MonoBehaviour
 	void Start () 
   {
   muaga=this;
-	hetTien=(GameObject)Resources.Load("BoxHetTien",typeof(GameObject)) as GameObject;	
+	hetTien=Resources.Load("BoxHetTien",typeof(GameObject)) as GameObject;	
 	}
 	void OnMouseDown()
 	{

@@ -15,7 +15,7 @@ public class BtNextman : MonoBehaviour
 	 public static int tinhman;
 	void Start () 
    {
-	 hoa=(GameObject)Resources.Load("hoaload",typeof(GameObject)) as GameObject;
+	 hoa=Resources.Load("hoaload",typeof(GameObject)) as GameObject;
 	 showdat(tinhman);
 	}
 	

@@ -77,9 +77,9 @@ public class CsQuanLiTungLo : MonoBehaviour
 
 		Startime = PlayerPrefs.GetInt(tenluu);
 
-		hatgiog = transform.gameObject.transform.GetChild(0).gameObject;
-		cayhoa = transform.gameObject.transform.GetChild(1).gameObject;
-		hoa = transform.gameObject.transform.GetChild(1).GetChild(0).gameObject;
+		hatgiog = transform.GetChild(0).gameObject;
+		cayhoa = transform.GetChild(1).gameObject;
+		hoa = transform.GetChild(1).GetChild(0).gameObject;
 	}
 
 

@@ -59,9 +59,9 @@ public class CsQuanLiTungLo_ThuHoach : MonoBehaviour
 
 	void Awake()
 	{
-		hatgiog = transform.gameObject.transform.GetChild(0).gameObject;
-		cayhoa = transform.gameObject.transform.GetChild(1).gameObject;
-		hoa = transform.gameObject.transform.GetChild(1).GetChild(0).gameObject;
+		hatgiog = transform.GetChild(0).gameObject;
+		cayhoa = transform.GetChild(1).gameObject;
+		hoa = transform.GetChild(1).GetChild(0).gameObject;
 	}
 
 

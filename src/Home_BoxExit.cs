@@ -23,7 +23,7 @@ public class Home_BoxExit : MonoBehaviour
     return;
    }
 	 boxbox=this;
-   boxExit = (GameObject)Resources.Load("BoxExit") as GameObject;
+   boxExit = Resources.Load("BoxExit") as GameObject;
 	 DontDestroyOnLoad(gameObject);
    
 	}
@@ -41,7 +41,7 @@ public class Home_BoxExit : MonoBehaviour
     }
   else
    {
-   Debug.Log(GameObject.FindWithTag("BoxExit").gameObject.name.ToString());
+   Debug.Log(GameObject.FindWithTag("BoxExit").name);
    Time.timeScale = 1;
    Destroy(obj);
    }

@@ -45,7 +45,7 @@ public class KeoCatHoa : MonoBehaviour {
 	void OnMouseDrag(){
 		if (keo ==true) {
 			Vector2 curPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			transform.position = new Vector2 (curPos.x, curPos.y) + offset;;
+			transform.position = new Vector2 (curPos.x, curPos.y) + offset;
 		}
 	}
 	void OnMouseUp (){

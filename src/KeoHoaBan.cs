@@ -35,7 +35,7 @@ public class KeoHoaBan : MonoBehaviour
         // Order 5 draws the flower over its neighbours while dragged.
         GetComponent<SpriteRenderer>().sortingOrder = 5;
         // The grab offset keeps the flower from jumping its centre to the pointer.
-        offset =(Vector2)(transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition));
+        offset =transform.position - Camera.main.ScreenToWorldPoint(Input.mousePosition);
         posStart =transform.position;
 		}
     }
@@ -45,7 +45,7 @@ public class KeoHoaBan : MonoBehaviour
         if (keo)
         {
             Vector2 curPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-            transform.position = (Vector3)(new Vector2(curPos.x,curPos.y)+ offset);
+            transform.position = new Vector2(curPos.x,curPos.y)+ offset;
         }
     }
 

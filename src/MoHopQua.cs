@@ -28,10 +28,10 @@ public class MoHopQua : MonoBehaviour {
     void Awake()
     {
         // Child order is fixed: closed box, open box, flower, fireworks.
-        hopquadong = transform.gameObject.transform.GetChild(0).gameObject;
-        hopquamo = transform.gameObject.transform.GetChild(1).gameObject;
-        hoa = transform.gameObject.transform.GetChild(2).gameObject;
-        phaohoa = transform.gameObject.transform.GetChild(3).gameObject;
+        hopquadong = transform.GetChild(0).gameObject;
+        hopquamo = transform.GetChild(1).gameObject;
+        hoa = transform.GetChild(2).gameObject;
+        phaohoa = transform.GetChild(3).gameObject;
     }
 
     void Start()
