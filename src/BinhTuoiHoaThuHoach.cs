@@ -12,7 +12,6 @@ public class BinhTuoiHoaThuHoach : MonoBehaviour {
 	
 	private Vector2 offset;
 	private Vector3 posStart;
-	private Transform cha;
 	private bool keo;
 	private GameObject nuoc;
 	

@@ -10,7 +10,6 @@ public class BtGieoHat : MonoBehaviour {
 	public GameObject[] pos;
 	public GameObject[] bt;
 	private GameObject hat;
-	private GameObject hathien;
 	private int dem;
 	private bool xet;
 	public int gia;

@@ -17,10 +17,6 @@ public class MoHopQua : MonoBehaviour {
    public int[] key;
     Sprite dcnhan;
     Button dcmo;
-    /// <summary>
-    /// Counts down on each opening but is never read.
-    /// </summary>
-    int num=16;
     int rd;
     ArrayList AnhHoa=new ArrayList();
     ArrayList MyBt=new ArrayList();
@@ -81,7 +77,6 @@ public class MoHopQua : MonoBehaviour {
                     // flower being drawn twice.
                     MyBt.RemoveAt(rd);
                     AnhHoa.RemoveAt(rd);
-                    num--;
             StartCoroutine(chay());
             dcmo.GetComponent<Button>().enabled = true;
             if (dcmo.gameObject.transform.GetChild(0).gameObject != null)
