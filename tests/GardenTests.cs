@@ -13,7 +13,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J13_EachPlotShowsItsSavedBedsOrTheEmptySprite()
+    public void EachPlotShowsItsSavedBedsOrTheEmptySprite()
     {
         for (int n = 1; n <= 13; n++)
         {
@@ -44,7 +44,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J14_TappingAPlotOpensThePickerOrLoadsTheHarvest()
+    public void TappingAPlotOpensThePickerOrLoadsTheHarvest()
     {
         for (int n = 1; n <= 13; n++)
         {
@@ -97,7 +97,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J15_PlotTutorialLocksTheSceneRaisesPlotOneAndUnlocksOnTraboxx()
+    public void PlotTutorialLocksTheSceneRaisesPlotOneAndUnlocksOnTraboxx()
     {
         var hd = Tutorial(out var button, out var collider);
         Engine.Run(0.02f);
@@ -123,7 +123,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J14_J15_TappingEmptyPlotOneEndsTheTutorial()
+    public void TappingEmptyPlotOneEndsTheTutorial()
     {
         var hd = Tutorial(out var button, out _);
         var plot = (CsCtrollerDatChon1)Plot(1);
@@ -144,7 +144,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J16_ACutBedStartsAClockAndRegrowsOnALaterLoad()
+    public void ACutBedStartsAClockAndRegrowsOnALaterLoad()
     {
         SavePlanted(1);
         var first = Plot(1);
@@ -172,7 +172,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J17_GardenPagesShowTheChosenGardenAndSwapBackgrounds()
+    public void GardenPagesShowTheChosenGardenAndSwapBackgrounds()
     {
         Sound();
         ((GameObject)Resources.Load("hoaload")).tag = "hoaload";
@@ -242,7 +242,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J18_GiftBoxUnlocksRandomFlowersForTwoHundredCoinsUntilNoneAreLeft()
+    public void GiftBoxUnlocksRandomFlowersForTwoHundredCoinsUntilNoneAreLeft()
     {
         PlayerPrefs.SetInt("hoa1", 1);
         var (gift, box) = GiftBox();
@@ -277,7 +277,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J18_UnderTwoHundredCoinsTheGiftBoxShowsTheOutOfCoinsBox()
+    public void UnderTwoHundredCoinsTheGiftBoxShowsTheOutOfCoinsBox()
     {
         Sound();
         Coins(199);
@@ -294,7 +294,7 @@ public class GardenTests : GameTest
     }
 
     [Fact]
-    public void J19_PickingAFlowerHandsItToThePlantingScene()
+    public void PickingAFlowerHandsItToThePlantingScene()
     {
         Sound();
         var plot = Plot(4);

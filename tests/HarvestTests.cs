@@ -106,7 +106,7 @@ public class HarvestTests : GameTest
     static bool Shown(CsQuanLiTungLo_ThuHoach bed, int child) => bed.transform.GetChild(child).gameObject.activeSelf;
 
     [Fact]
-    public void J29_TheHarvestViewShowsBedsTypePriceAndColourBars()
+    public void TheHarvestViewShowsBedsTypePriceAndColourBars()
     {
         PlayerPrefs.SetFloat("hoa12", 0.5f);
         PlayerPrefs.SetFloat("hoa3", 0.25f);
@@ -138,7 +138,7 @@ public class HarvestTests : GameTest
     }
 
     [Fact]
-    public void J30_EachPaidTapSowsTheNextEmptyBedSevenAtMost()
+    public void EachPaidTapSowsTheNextEmptyBedSevenAtMost()
     {
         ((GameObject)Resources.Load("ImgHatGiog")).tag = "ImgHatGiog";
         var scene = new Scene(5, 1000, 2, 0, 0, 0, 0, 0, 0, 0);
@@ -187,7 +187,7 @@ public class HarvestTests : GameTest
     }
 
     [Fact]
-    public void J30_TooFewCoinsShowsTheOutOfCoinsBox()
+    public void SowingWithTooFewCoinsShowsTheOutOfCoinsBox()
     {
         var scene = new Scene(15, 34, 2, 0, 0, 0, 0, 0, 0, 0);
         Tap(scene.sow);
@@ -199,7 +199,7 @@ public class HarvestTests : GameTest
     }
 
     [Fact]
-    public void J31_TheCanWatersASeedIntoAFlower()
+    public void TheCanWatersASeedIntoAFlower()
     {
         var scene = new Scene(0, 0, 2, 1, 0, 0, 0, 0, 0, 0);
         var can = scene.can;
@@ -228,7 +228,7 @@ public class HarvestTests : GameTest
     }
 
     [Fact]
-    public void J32_CuttingFlowersAddsAnEighthOfProgressUpToOne()
+    public void CuttingFlowersAddsAnEighthOfProgressUpToOne()
     {
         PlayerPrefs.SetFloat("hoa12", 0.75f);
         var scene = new Scene(12, 0, 2, 2, 2, 2, 2, 2, 2, 2);
@@ -261,7 +261,7 @@ public class HarvestTests : GameTest
     }
 
     [Fact]
-    public void J33_BackSavesTheBedsUnderThePlotsKeysAndLoadsSelectDat()
+    public void BackSavesTheBedsUnderThePlotsKeysAndLoadsSelectDat()
     {
         var scene = new Scene(3, 0, 2, 1, 3, 0, 2, 1, 3, 0);
         ControllerGame.indexdat = 4;
@@ -285,7 +285,7 @@ public class HarvestTests : GameTest
     }
 
     [Fact]
-    public void J34_ClearingThePlotCostsFifteenCoinsAfterConfirming()
+    public void ClearingThePlotCostsFifteenCoinsAfterConfirming()
     {
         var scene = new Scene(3, 40, 2, 1, 3, 0, 2, 1, 3, 0);
         var clear = scene.clear;
@@ -320,7 +320,7 @@ public class HarvestTests : GameTest
     }
 
     [Fact]
-    public void J34_TooFewCoinsShowsTheOutOfCoinsBox()
+    public void ClearingWithTooFewCoinsShowsTheOutOfCoinsBox()
     {
         var scene = new Scene(3, 14, 2, 1, 3, 0, 2, 1, 3, 0);
         Tap(scene.clear);

@@ -5,7 +5,7 @@ using Xunit;
 public class HomeTests : GameTest
 {
     [Fact]
-    public void J1_SplashSetsAspectAndLoadsLevelOneAfterThreeSeconds()
+    public void SplashSetsAspectAndLoadsLevelOneAfterThreeSeconds()
     {
         var camera = Add<Camera>("Main Camera");
         camera.gameObject.AddComponent<CsShowFullStartGame>();
@@ -33,7 +33,7 @@ public class HomeTests : GameTest
     }
 
     [Fact]
-    public void J2_PlayGrantsStartingCoinsOnlyFromZeroAndLoadsSelect()
+    public void PlayGrantsStartingCoinsOnlyFromZeroAndLoadsSelect()
     {
         var coin = Coins(0);
         var play = PlayButton();
@@ -56,7 +56,7 @@ public class HomeTests : GameTest
     }
 
     [Fact]
-    public void J2_PlayWithCoinsLeftGrantsNothing()
+    public void PlayWithCoinsLeftGrantsNothing()
     {
         var coin = Coins(40);
         var play = PlayButton();
@@ -72,7 +72,7 @@ public class HomeTests : GameTest
 public class HomeSettingsTests : GameTest
 {
     [Fact]
-    public void J3_MusicButtonFlipsTheBackgroundMusicAndStartReappliesIt()
+    public void MusicButtonFlipsTheBackgroundMusicAndStartReappliesIt()
     {
         BtMusic.onMusic = false;
         BtMusic Build()
@@ -105,7 +105,7 @@ public class HomeSettingsTests : GameTest
     }
 
     [Fact]
-    public void J4_SoundButtonFlipsTheListenerAndStartReappliesIt()
+    public void SoundButtonFlipsTheListenerAndStartReappliesIt()
     {
         BtVolumm.on = true;
         BtVolumm Build()
@@ -135,7 +135,7 @@ public class HomeSettingsTests : GameTest
     }
 
     [Fact]
-    public void J5_EscapeTogglesTheExitDialogAcrossLoadsAndItsButtonsResumeOrQuit()
+    public void EscapeTogglesTheExitDialogAcrossLoadsAndItsButtonsResumeOrQuit()
     {
         var asset = (GameObject)Resources.Load("BoxExit");
         asset.tag = "BoxExit";

@@ -5,7 +5,7 @@ using Xunit;
 public class MapTests : GameTest
 {
     [Fact]
-    public void J6_OpeningTutorialRunsOnceThenRemovesItself()
+    public void OpeningTutorialRunsOnceThenRemovesItself()
     {
         Sound();
         HdBanDau.xong = false;
@@ -43,7 +43,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J7_NavigationButtonsLoadTheirScenes()
+    public void NavigationButtonsLoadTheirScenes()
     {
         Sound();
         var selectMan = Add<BtSelectMan>("BtSelectMan");
@@ -81,7 +81,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J8_FirstLevelHintShowsUntilTappedOnce()
+    public void FirstLevelHintShowsUntilTappedOnce()
     {
         HdLvdau.dcdcdcdc = true;
         HdLvdau Build()
@@ -112,7 +112,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J9_CustomerUnlocksWhenAllThreeFlagsAreSaved()
+    public void CustomerUnlocksWhenAllThreeFlagsAreSaved()
     {
         var crack = Add<ControllerCrackLv>("ControllerCrackLv");
         crack.Lv = new GameObject[7];
@@ -153,7 +153,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J10_ChoosingACustomerStoresTheOrderAndLoadsBanHoa()
+    public void ChoosingACustomerStoresTheOrderAndLoadsBanHoa()
     {
         Sound();
         var customer = Customer(2);
@@ -167,7 +167,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J10_AfterAPerfectOrderOnlyThatCustomerCelebratesOnce()
+    public void AfterAPerfectOrderOnlyThatCustomerCelebratesOnce()
     {
         Sound();
         ((GameObject)Resources.Load("PhaoNo")).tag = "PhaoNo";
@@ -190,7 +190,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J28_TheXClosesTheOutOfCoinsBoxItBelongsTo()
+    public void TheXClosesTheOutOfCoinsBoxItBelongsTo()
     {
         Coins(50);
         var asset = OutOfCoinsBox();

@@ -86,7 +86,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J20_TheShovelTurnsTheSoilAndLocksTheChickenPurchase()
+    public void TheShovelTurnsTheSoilAndLocksTheChickenPurchase()
     {
         Ship(40);
         var buy = Buy<BtMuaGa>();
@@ -126,7 +126,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J20_TheBoughtChickenTurnsTheSoil()
+    public void TheBoughtChickenTurnsTheSoil()
     {
         var ship = Ship(20);
         var buy = Buy<BtMuaGa>();
@@ -172,7 +172,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J21_TheBucketFertilisesAndLocksTheHorsePurchase()
+    public void TheBucketFertilisesAndLocksTheHorsePurchase()
     {
         Ship(40);
         var buy = Buy<BtMuaNgua>();
@@ -210,7 +210,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J21_TheBoughtHorseFertilises()
+    public void TheBoughtHorseFertilises()
     {
         var ship = Ship(20);
         var buy = Buy<BtMuaNgua>();
@@ -266,7 +266,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J22_TheRakeFadesTheSoilInAndLocksTheBuffaloPurchase()
+    public void TheRakeFadesTheSoilInAndLocksTheBuffaloPurchase()
     {
         Ship(40);
         var buy = Buy<BtMuaTrau>();
@@ -290,7 +290,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J22_TheBoughtBuffaloRakes()
+    public void TheBoughtBuffaloRakes()
     {
         var ship = Ship(20);
         var buy = Buy<BtMuaTrau>();
@@ -312,7 +312,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J23_SkippingAStageCostsTwentyCoins()
+    public void SkippingAStageCostsTwentyCoins()
     {
         var ship = Ship(40);
         var doPhan = ship.gameObject.AddComponent<ShipDoPhan>();
@@ -393,7 +393,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J24_FourShovelTapsDigTheHole()
+    public void FourShovelTapsDigTheHole()
     {
         Ship(40);
         var dig = Dig();
@@ -421,7 +421,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J24_TheBoughtDogDigsTheHoleInTwoTaps()
+    public void TheBoughtDogDigsTheHoleInTwoTaps()
     {
         Ship(20);
         var dig = Dig();
@@ -507,7 +507,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J25_TheSeedlingIsPlantedAndThreeTapsFillTheHole()
+    public void TheSeedlingIsPlantedAndThreeTapsFillTheHole()
     {
         var (seedling, hole, tool, buy, chicken) = PlantStage(40);
         Assert.False(hole.GetComponent<Collider2D>().enabled);
@@ -541,7 +541,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J25_TheBoughtChickenFillsTheHoleInTwoTaps()
+    public void TheBoughtChickenFillsTheHoleInTwoTaps()
     {
         var (_, _, tool, buy, chicken) = PlantStage(20);
         Engine.Run(0.52f);
@@ -610,7 +610,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J26_TheCanWatersThePlantAndLocksThePumpPurchase()
+    public void TheCanWatersThePlantAndLocksThePumpPurchase()
     {
         var (can, box, _, buy, ship, hole) = WaterStage(40);
         Assert.Equal("hd1", ship.textHdShow.text);
@@ -638,7 +638,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J26_TheBoughtPumpWaters()
+    public void TheBoughtPumpWaters()
     {
         var (can, _, pump, buy, ship, _) = WaterStage(20);
         Tap(buy);
@@ -662,7 +662,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J26_ShippingTheWaterCostsTwentyCoins()
+    public void ShippingTheWaterCostsTwentyCoins()
     {
         var (can, _, pump, _, ship, _) = WaterStage(40);
         Tap(ship);
@@ -682,7 +682,7 @@ public class PlantingTests : GameTest
     }
 
     [Fact]
-    public void J27_TheResultShowsTheFlowerAndSavesThePlotForSelectDat()
+    public void TheResultShowsTheFlowerAndSavesThePlotForSelectDat()
     {
         for (int n = 1; n <= 13; n++)
         {

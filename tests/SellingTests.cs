@@ -80,7 +80,7 @@ public class SellingTests : GameTest
     static string Mood(NhanVatMuaHoa shop) => shop.khack[1].GetComponent<SkeletonAnimation>().AnimationName;
 
     [Fact]
-    public void J11_APerfectOrderResetsAndSavesTheUsedProgress()
+    public void APerfectOrderResetsAndSavesTheUsedProgress()
     {
         var (shop, boxes) = Shop(1, 1, 1);
         Engine.Run(0.02f);
@@ -118,7 +118,7 @@ public class SellingTests : GameTest
     }
 
     [Fact]
-    public void J11_AnOrderShortOfFullIsNotPerfectAndKeepsProgress()
+    public void AnOrderShortOfFullIsNotPerfectAndKeepsProgress()
     {
         ((GameObject)Resources.Load("Star2")).tag = "Star2";
         var (shop, boxes) = Shop(0.5f, 1, 0.75f);
@@ -145,7 +145,7 @@ public class SellingTests : GameTest
     }
 
     [Fact]
-    public void J11_WithNoProgressTheBunchesLockAndTheSadDialogShows()
+    public void WithNoProgressTheBunchesLockAndTheSadDialogShows()
     {
         var (shop, _) = Shop(0, 0, 0);
         foreach (var bunch in shop.bohoa) Assert.False(bunch.GetComponent<Collider2D>().enabled);
@@ -159,7 +159,7 @@ public class SellingTests : GameTest
     }
 
     [Fact]
-    public void J12_PerfectResultPaysTheRewardThenOffersTheBackButton()
+    public void PerfectResultPaysTheRewardThenOffersTheBackButton()
     {
         Sound();
         var coin = Coins(50);
@@ -190,7 +190,7 @@ public class SellingTests : GameTest
     }
 
     [Fact]
-    public void J12_ResultShortOfPerfectShowsOnlyTheBackButton()
+    public void ResultShortOfPerfectShowsOnlyTheBackButton()
     {
         Sound();
         Coins(50);
